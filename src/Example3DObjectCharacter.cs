@@ -1,0 +1,80 @@
+using UnityEngine;
+
+public class Example3DObjectCharacter : MonoBehaviour
+{
+	public static Example3DObjectCharacter mee;
+
+	public SwipeControl swipeCtrl;
+
+	public float minXPos;
+
+	public float maxXPos = 115f;
+
+	private float xDist;
+
+	private float xDistFactor;
+
+	public Transform[] obj = new Transform[0];
+
+	private float swipeSmoothFactor = 1f;
+
+	public float increaseSize = 1.5f;
+
+	private float rememberYPos;
+
+	private float xx;
+
+	private float zz;
+
+	private float zz1;
+
+	private float yy;
+
+	private float aa = 0.5f;
+
+	private float sca;
+
+	/// <summary>
+	/// xDist is the world-space width that the whole swipe range covers. For example, minXPos 0 and
+	/// maxXPos 115 spread the items over 115 units.
+	/// </summary>
+	private void Start()
+	{
+		mee = this;
+		xDist = maxXPos - minXPos;
+		xDistFactor = 1f / xDist;
+		if (!swipeCtrl)
+		{
+			swipeCtrl = base.gameObject.AddComponent<SwipeControl>();
+		}
+		swipeCtrl.skipAutoSetup = true;
+		swipeCtrl.clickEdgeToSwitch = false;
+		swipeCtrl.SetMouseRect(new Rect(0f, 0f, Screen.width, Screen.height));
+		swipeCtrl.maxValue = obj.Length - 1;
+		swipeCtrl.currentValue = swipeCtrl.maxValue;
+		swipeCtrl.startValue = 4;
+		// Integer division of the screen width is used, so maxValue must be at least 1. That means
+		// obj needs two or more items, or this divides by zero.
+		swipeCtrl.partWidth = Screen.width / swipeCtrl.maxValue;
+		swipeCtrl.Setup();
+		swipeSmoothFactor = 1f / (float)swipeCtrl.maxValue;
+		rememberYPos = obj[0].position.y;
+	}
+
+	private void Update()
+	{
+		for (int i = 0; i < obj.Length; i++)
+		{
+			// Items are evenly spaced and shifted left by the smoothed swipe value. The item at
+			// index smoothValue sits at minXPos.
+			xx = minXPos + (float)i * (xDist * swipeSmoothFactor) - swipeCtrl.smoothValue * swipeSmoothFactor * xDist;
+			// Scale falls off linearly with distance from the centred item and reaches 0 at four
+			// items away. For example, at distance 1 with increaseSize 1.5, zz is 4.5.
+			zz = increaseSize * (4f - Mathf.Clamp(Mathf.Abs((float)i - swipeCtrl.smoothValue), 0f, 4f));
+			yy = -0.3f * (1f - Mathf.Clamp(Mathf.Abs((float)i - swipeCtrl.smoothValue), 0f, 2f));
+			zz1 = 0.005f * (110f - Mathf.Clamp(Mathf.Abs((float)i - swipeCtrl.smoothValue), 0f, 4f));
+			obj[i].transform.position = new Vector3(xx, yy + 5f, zz1 - 100f);
+			obj[i].transform.localScale = new Vector3(zz / 10f, zz / 10f, zz);
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+using ArabicSupport;
+
+public class FixGUITextCS : MonoBehaviour {
+	public string text;
+	public bool tashkeel = true;
+	public bool hinduNumbers = true;
+	// Use this for initialization
+	void Start () {
+		// Needs a GUIText on this object; the fixed string is set once.
+		gameObject.GetComponent<GUIText>().text =  ArabicFixer.Fix(text, tashkeel, hinduNumbers);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class MultiPlayerPackage {
+	public MultiPlayerWorlds[]	Levels;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class MultiPlayerWorlds
+{
+	public GameObject Level;
+	public Material SkyBox;
+}

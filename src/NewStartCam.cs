@@ -1,0 +1,37 @@
+using UnityEngine;
+using GALVELIO.MotoBike;
+public class NewStartCam : MonoBehaviour
+{
+    public SmoothFollowCs _MainCamm;
+
+    public GameObject aa;
+
+    // Use this for initialization
+    void Start()
+    {
+        // Only re-enables the controls; Newdelay is never scheduled here.
+        Invoke("myFun", 0.2f);
+    }
+    void Newdelay()
+    {
+        GameController.Instance._startCam = GameObject.Find("CamStartRef").gameObject;
+
+
+        transform.position = GameController.Instance._startCam.transform.position;
+        transform.rotation = GameController.Instance._startCam.transform.rotation;
+
+        iTween.MoveTo(gameObject, iTween.Hash("position", GameController.Instance._startCam.transform.GetChild(0).position, "time", 30, "delay", .1f));
+
+        // Controls return after 4 s while the 30 s camera move is still running.
+        Invoke("myFun", 4.0f);
+
+        // Hidden after scheduling myFun, so both calls take effect.
+        RBike.obj.UiControls.SetActive(false);
+
+    }
+
+    void myFun()
+    {
+        RBike.obj.UiControls.SetActive(true);
+    }
+}

@@ -1,0 +1,51 @@
+using UnityEngine;
+
+public class OnMouseDowns : MonoBehaviour
+{
+	private void OnMouseDown()
+	{
+		BS_Menu.directClick = true;
+		if (base.gameObject.name == "playBtn")
+		{
+			BS_Menu.Obj.ShowLevels();
+			// The carousel is reset to its first item each time Play opens level selection.
+			SwipeControl.mee.currentValue = 0;
+			Debug.Log("SwipeControl.mee.currentValue  " + SwipeControl.mee.currentValue);
+			if ((bool)SoundManager.obj)
+			{
+				SoundManager.obj.Buttonclicksound();
+			}
+		}
+		if (base.gameObject.name == "Ride")
+		{
+			UpgradePage_BikeMaster.instance.GotoLevel(base.gameObject);
+			if ((bool)SoundManager.obj)
+			{
+				SoundManager.obj.Buttonclicksound();
+			}
+		}
+		if (base.gameObject.name == "Next_Bike")
+		{
+			UpgradeController_BM.obj.NextItem();
+			if ((bool)SoundManager.obj)
+			{
+				SoundManager.obj.Buttonclicksound();
+			}
+		}
+		if (base.gameObject.name == "Prev_Bike")
+		{
+			UpgradeController_BM.obj.PrevItem();
+			if ((bool)SoundManager.obj)
+			{
+				SoundManager.obj.Buttonclicksound();
+			}
+		}
+		// Going back from the world view restores the menu and reopens it immediately, with no
+		// delay.
+		if (base.gameObject.name == "Wrld_Back")
+		{
+			BS_Menu.Obj.ShowMenu();
+			LevelSelection.obj.menuScriptRef.Open(0f);
+		}
+	}
+}
