@@ -12,7 +12,7 @@ public class LevelSObject : MonoBehaviour
 	public SpriteRenderer skin;
 
 	public SliderControllerNew sliderControlerRef;
-	public LevelButtonsCreator_BM levelsBtnCreatorRef;
+	public CreateLevelButtons_BM levelsBtnCreatorRef;
 
 	public int isLock=0;
 

@@ -14,7 +14,7 @@ public class LevelSelection_BikeMaster : MonoBehaviour
 	
 	public UpgradePage_BikeMaster upgradeScriptRef;
 	
-	public LevelButtonsCreator_BM levelButtonsCreatorRef;
+	public CreateLevelButtons_BM levelButtonsCreatorRef;
 	
 	public SelectWorld_BM worldSelectionRef;
 	

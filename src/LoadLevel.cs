@@ -100,7 +100,7 @@ public class LoadLevel : MonoBehaviour
 
 	private void AfterMouseUp()
 	{
-		LevelSelection.obj.Close();
+		LevelSelection_BikeMaster.Instance.Close();
 		BS_Menu.Obj.GoUpgradePage(clevel);
 	}
 

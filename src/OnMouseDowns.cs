@@ -45,7 +45,7 @@ public class OnMouseDowns : MonoBehaviour
 		if (base.gameObject.name == "Wrld_Back")
 		{
 			BS_Menu.Obj.ShowMenu();
-			LevelSelection.obj.menuScriptRef.Open(0f);
+			LevelSelection_BikeMaster.Instance.menuScriptRef.Open(0f);
 		}
 	}
 }
