@@ -275,7 +275,7 @@ public class BS_Menu : MonoBehaviour
         {
             Menu_BikeMaster.instance.Close();
         }
-        LevelSelection.obj.Open();
+        LevelSelection_BikeMaster.Instance.Open();
         Debug.Log("Unlocked levels " + PlayerPrefs.GetInt(StoreManager.LevelsData[0]));
         int num = (PlayerPrefs.GetInt(StoreManager.LevelsData[0]) + 1) * 10 + 5;
         CheckLevels();
@@ -285,6 +285,7 @@ public class BS_Menu : MonoBehaviour
     public void ShowWorlds()
     {
         CheckstarFun();
+        CheckWorld();
         Upgrade_Stage.SetActive(value: false);
         All_Levels.SetActive(value: false);
         CancelInvoke("ShowMenu");
@@ -294,8 +295,7 @@ public class BS_Menu : MonoBehaviour
         {
             Menu_BikeMaster.instance.Close();
         }
-        // The denominator is a fixed 225. UnlockStarCount is whatever the last world-lock check
-        // left, because CheckstarFun refreshes only per-world totals here.
+        // The denominator is a fixed 225. UnlockStarCount comes from the world-lock check above.
         TotalStarCount.text = UnlockStarCount + " / " + 225;
     }
 

@@ -68,6 +68,7 @@ public class ImageLoader : MonoBehaviour
     }
     void loadmenusomedelay()
     {
+        AsyncOperationObj = Application.LoadLevelAsync(menuLevelName);
     }
     IEnumerator LoadImage(string imgg)
     {

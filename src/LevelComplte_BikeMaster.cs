@@ -62,6 +62,11 @@ public class LevelComplte_BikeMaster : MonoBehaviour
 		Invoke ("SavetheGame", 0.1f);
 	}
 	
+	void SavetheGame ()
+	{
+		PlayerPrefs.Save ();
+	}
+
 	public void Replay ()
 	{
 		Close ();
@@ -138,15 +143,14 @@ public class LevelComplte_BikeMaster : MonoBehaviour
 			char[] ldata2 = PlayerPrefs.GetString (StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld-1]).ToCharArray();
 			// Throws if the string is shorter than levelToLoad or the digit is not numeric.
 			int starsToShow = int.Parse(ldata2[LevelsManager.levelToLoad].ToString());
-			// Only raise the stored rating, never lower it; stars are shown only when the rating
-			// rises.
+			// Only raise the stored rating, never lower it; the two stars earned always show.
 			if(starsToShow < 2)
 			{
 				ldata2[LevelsManager.levelToLoad] = '2';
-				for(int i = 0; i < 2; i++)
-				{
-					Lv_stars[i].SetActive(true);
-				}
+			}
+			for(int i = 0; i < 2; i++)
+			{
+				Lv_stars[i].SetActive(true);
 			}
 			lvdata = string.Empty;
 			for(int i = 0;i<ldata2.Length;i++)

@@ -103,8 +103,12 @@ public class LevelEditorController : MonoBehaviour {
 	{
 		Debug.Log ("editor complete....");
 
-		// LvlScore is read before DisplaySummary sets it, so the saved total adds the score from
-		// the previous completion, not the one just shown.
+		// The score summary appears only in the user-levels scene; elsewhere only effects and
+		// sound run. It draws this level's score first, so the total saved includes it.
+		if (Application.loadedLevelName == "LEVEL_USERS")
+		{
+			DisplaySummary ();
+		}
 		TotalScore = PlayerPrefManager.getIntVal (PlayerPrefManager.totalScore, 0);
 		TotalScore += LvlScore;
 		PlayerPrefManager.setIntVal (PlayerPrefManager.totalScore, TotalScore);
@@ -124,13 +128,6 @@ public class LevelEditorController : MonoBehaviour {
 		StopCamera ();
 		Debug.Log ("--- totalLevelUnlocked" + PlayerPrefManager.getIntVal (PlayerPrefManager.levelsUnlocked, 1));
 
-		
-		// The score summary appears only in the user-levels scene; elsewhere only effects and
-		// sound run.
-		if (Application.loadedLevelName == "LEVEL_USERS")
-		{
-			DisplaySummary ();
-		}
 	}
 
 	void DisplaySummary ()

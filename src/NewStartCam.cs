@@ -9,8 +9,8 @@ public class NewStartCam : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // Only re-enables the controls; Newdelay is never scheduled here.
-        Invoke("myFun", 0.2f);
+        // The start camera's fly-in begins after 0.2 s.
+        Invoke("Newdelay", 0.2f);
     }
     void Newdelay()
     {

@@ -170,7 +170,7 @@ public class UpgradeController_BM : MonoBehaviour
 		}
 		else if (currentSelection == selections[1])
 		{
-			bikeUpgradeRef.current_jacketMenu = 1;
+			bikeUpgradeRef.current_jacketMenu = numb;
 		}
 		else if (currentSelection == selections[2])
 		{
@@ -178,7 +178,7 @@ public class UpgradeController_BM : MonoBehaviour
 		}
 		else if (currentSelection == selections[3])
 		{
-			bikeUpgradeRef.current_pantMenu = 1;
+			bikeUpgradeRef.current_pantMenu = numb;
 		}
 		else if (currentSelection == selections[4])
 		{
@@ -444,7 +444,7 @@ public class UpgradeController_BM : MonoBehaviour
 		isReady = false;
 		upgradePageRef.AnimateBikeObject();
 		// currentItem is passed here before it is clamped. Only the hidden arrows keep it inside
-		// 1..9.
+		// 1..10.
 		chooseItem(currentItem);
 		CheckPNBtnsStatus();
 		yield return new WaitForSeconds(1f);
@@ -471,8 +471,8 @@ public class UpgradeController_BM : MonoBehaviour
 		currentItem = Mathf.Clamp(currentItem, 1, 10);
 		nxtBtn.SetActive(true);
 		PrevBtn.SetActive(true);
-		// Next is hidden from item 9, so the arrows never reach item 10.
-		if (currentItem>=9)
+		// Next is hidden at the last item, 10.
+		if (currentItem>=10)
         {
 			nxtBtn.SetActive(false);
 		}
