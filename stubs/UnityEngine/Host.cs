@@ -1,6 +1,6 @@
 // The host's own calls, which stand in for what Unity's player does around the scripts and are
 // not part of Unity's API: register and load scenes, run frames, press and release the mouse,
-// press the Android back button, set the screen size and the prefs folder, and start afresh.
+// press the Android back button, and set the screen size and the prefs folder.
 using System;
 
 namespace UnityEngine
@@ -54,33 +54,6 @@ namespace UnityEngine
 		public static void SetPrefsFolder(string folder)
 		{
 			Application.persistentDataPath = folder;
-			PlayerPrefs.Forget();
-		}
-
-		/// <summary>No objects, scenes, timers, input or time: as a new start of the player.</summary>
-		public static void Reset()
-		{
-			foreach (var go in Engine.objects) go.destroyed = true;
-			foreach (var mb in Engine.scripts) mb.destroyed = true;
-			Engine.objects.Clear();
-			Engine.scripts.Clear();
-			Engine.invokes.Clear();
-			Engine.coroutines.Clear();
-			Engine.scenes.Clear();
-			Engine.sceneOrder.Clear();
-			Engine.sceneQueue.Clear();
-			Engine.downloads.Clear();
-			Engine.sceneName = "";
-			Engine.pendingScene = null;
-			Engine.frame = 0;
-			Engine.time = 0;
-			Time.timeScale = 1f;
-			Time.deltaTime = 0;
-			AudioListener.volume = 1f;
-			Input.events.Clear();
-			Input.down = Input.up = Input.held = Input.back = Input.backPending = false;
-			Input.pressed = null;
-			SetScreen(1920, 1080);
 			PlayerPrefs.Forget();
 		}
 	}

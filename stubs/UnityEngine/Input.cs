@@ -10,15 +10,14 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		internal static readonly Queue<(bool press, Vector3 at)> events = new Queue<(bool, Vector3)>();
-		internal static bool down, up, held, back, backPending;
+		internal static Queue<(bool press, Vector3 at)> events = new Queue<(bool, Vector3)>();
+		internal static bool down, up, back, backPending;
 		internal static GameObject pressed;
 
 		/// <summary>Origin at the bottom left of the screen.</summary>
 		public static Vector3 mousePosition { get; internal set; }
 		public static bool GetMouseButtonDown(int button) => button == 0 && down;
 		public static bool GetMouseButtonUp(int button) => button == 0 && up;
-		public static bool GetMouseButton(int button) => button == 0 && held;
 		public static bool GetKeyDown(KeyCode key) => key == KeyCode.Escape && back;
 
 		/// <summary>One queued press or release a frame, then OnMouseDown/OnMouseUp as Unity sends them.</summary>
@@ -29,7 +28,6 @@ namespace UnityEngine
 			if (events.Count == 0) return;
 			var (press, at) = events.Dequeue();
 			mousePosition = at;
-			held = press;
 			if (press)
 			{
 				down = true;

@@ -11,7 +11,6 @@ namespace UnityEngine
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
-		public override string ToString() => $"({x:F2}, {y:F2})";
 	}
 
 	public struct Vector3
@@ -46,7 +45,6 @@ namespace UnityEngine
 	public struct Quaternion
 	{
 		public Vector3 eulerAngles;
-		public static Quaternion identity => new Quaternion();
 		public static Quaternion Euler(float x, float y, float z) => new Quaternion { eulerAngles = new Vector3(x, y, z) };
 		public static Quaternion Euler(Vector3 e) => new Quaternion { eulerAngles = e };
 	}
@@ -56,7 +54,6 @@ namespace UnityEngine
 		public float r, g, b, a;
 		public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static Color white => new Color(1, 1, 1);
-		public static Color gray => new Color(0.5f, 0.5f, 0.5f);
 	}
 
 	public struct Rect
@@ -74,12 +71,8 @@ namespace UnityEngine
 		public static float Clamp01(float v) => Clamp(v, 0f, 1f);
 		public static float Abs(float v) => Math.Abs(v);
 		public static int Abs(int v) => Math.Abs(v);
-		public static float Min(float a, float b) => Math.Min(a, b);
 		public static int Min(int a, int b) => Math.Min(a, b);
-		public static float Max(float a, float b) => Math.Max(a, b);
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
-		public static float MoveTowards(float current, float target, float maxDelta) =>
-			Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
 		public static int RoundToInt(float v) => (int)Math.Round(v, MidpointRounding.ToEven);
 		public static int CeilToInt(float v) => (int)Math.Ceiling(v);
 	}
@@ -89,6 +82,5 @@ namespace UnityEngine
 		internal static System.Random source = new System.Random();
 		/// <summary>The upper bound is excluded.</summary>
 		public static int Range(int min, int max) => source.Next(min, max);
-		public static float Range(float min, float max) => min + (float)source.NextDouble() * (max - min);
 	}
 }
