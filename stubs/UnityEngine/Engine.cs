@@ -163,26 +163,14 @@ namespace UnityEngine
 			if (!(c is Transform)) c.gameObject.components.Remove(c);
 		}
 
-		internal static GameObject Clone(GameObject original, Transform parent)
+		/// <summary>The scripts instantiate blank placeholders only: a copy of the object's name,
+		/// active state and transform.</summary>
+		internal static GameObject Clone(GameObject original)
 		{
-			var copy = new GameObject(parent == null ? original.name + "(Clone)" : original.name) { activeSelf = original.activeSelf };
-			copy.transform.SetParent(parent, false);
-			copy.transform.localPosition = original.transform.localPosition;
-			copy.transform.localEulerAngles = original.transform.localEulerAngles;
+			var copy = new GameObject(original.name + "(Clone)") { activeSelf = original.activeSelf };
+			copy.transform.localPosition = original.transform.position;
+			copy.transform.localEulerAngles = original.transform.eulerAngles;
 			copy.transform.localScale = original.transform.localScale;
-			foreach (var c in original.components.Where(c => !(c is Transform)))
-			{
-				var cc = (Component)c.ShallowCopy();
-				cc.gameObject = copy;
-				copy.components.Add(cc);
-				if (cc is MonoBehaviour mb)
-				{
-					mb.awoken = mb.started = mb.onEnableCalled = false;
-					scripts.Add(mb);
-				}
-			}
-			foreach (Transform child in original.transform) Clone(child.gameObject, copy.transform);
-			if (parent == null && !building && copy.activeInHierarchy) Activate(copy);
 			return copy;
 		}
 

@@ -34,8 +34,8 @@ namespace UnityEngine
 		Material[] own;
 		public bool enabled = true;
 		/// <summary>Each renderer has its own material instance.</summary>
-		public Material[] materials { get => own ??= new[] { new Material() }; set => own = value; }
-		public Material material { get => materials[0]; set => materials[0] = value; }
+		public Material[] materials => own ??= new[] { new Material() };
+		public Material material => materials[0];
 	}
 
 	public class MeshRenderer : Renderer { }

@@ -23,10 +23,8 @@ namespace UnityEngine
 		public override int GetHashCode() => base.GetHashCode();
 		public override string ToString() => name;
 
-		internal Object ShallowCopy() => (Object)MemberwiseClone();
-
-		/// <summary>Copies a GameObject with its children and scripts, named "(Clone)".</summary>
-		public static Object Instantiate(Object original) => Engine.Clone((GameObject)original, null);
+		/// <summary>Copies a blank placeholder GameObject, named "(Clone)".</summary>
+		public static Object Instantiate(Object original) => Engine.Clone((GameObject)original);
 
 		public static void Destroy(Object obj)
 		{
@@ -123,7 +121,6 @@ namespace UnityEngine
 		public Transform transform => gameObject.transform;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
-		public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
 		public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
 	}
 
@@ -158,9 +155,7 @@ namespace UnityEngine
 		public Vector3 localEulerAngles;
 		public Vector3 localScale = Vector3.one;
 
-		public Transform parent { get => parentTransform; set => SetParent(value); }
-
-		public void SetParent(Transform newParent) => SetParent(newParent, true);
+		public Transform parent { get => parentTransform; set => SetParent(value, true); }
 
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
