@@ -112,8 +112,7 @@ namespace UnityEngine
 	public class Sprite : Object
 	{
 		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, rect = rect };
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture };
 	}
 
 	public class TextMesh : Component
@@ -179,7 +178,7 @@ namespace UnityEngine
 		public float progress { get; private set; }
 		public bool isDone { get; private set; }
 		public string error { get; private set; }
-		public byte[] bytes { get; private set; }
+		byte[] bytes;
 
 		public WWW(string url)
 		{

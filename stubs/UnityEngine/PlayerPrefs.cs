@@ -46,12 +46,6 @@ namespace UnityEngine
 			Values.Strings[key] = value;
 		}
 
-		public static void DeleteAll()
-		{
-			store = new Store(new Dictionary<string, int>(), new Dictionary<string, string>());
-			if (File.Exists(FilePath)) File.Delete(FilePath);
-		}
-
 		public static void Save()
 		{
 			Directory.CreateDirectory(Application.persistentDataPath);
