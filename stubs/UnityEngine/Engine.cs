@@ -46,7 +46,6 @@ namespace UnityEngine
 		internal object waitFor;
 		internal double resumeAt;
 		internal int yieldFrame;
-		internal bool done;
 	}
 
 	internal static class Engine
@@ -202,7 +201,6 @@ namespace UnityEngine
 		{
 			if (!c.routine.MoveNext())
 			{
-				c.done = true;
 				coroutines.Remove(c);
 				return;
 			}
@@ -216,8 +214,6 @@ namespace UnityEngine
 			WaitForEndOfFrame _ => false,
 			WaitForSeconds _ => time >= c.resumeAt - 1e-6 && frame > c.yieldFrame,
 			WWW www => www.isDone,
-			AsyncOperation op => op.isDone,
-			Coroutine other => other.done,
 			_ => frame > c.yieldFrame,
 		};
 
