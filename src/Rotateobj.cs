@@ -17,8 +17,8 @@ public class Rotateobj : MonoBehaviour
     {
         if (Isrotate)
         {
-            // Axisname is used as the iTween key, so it must be "x", "y" or "z"; Value is added to
-            // the current local angle each cycle.
+            // Axisname is used as the iTween key, so it must be "x", "y" or "z"; Value is in turns
+            // (1 is a full turn) and each cycle starts again from the first angle.
             iTween.RotateBy(gameObject,iTween.Hash
             (
                 string.Empty + Axisname, Value,

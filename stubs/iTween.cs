@@ -1,7 +1,8 @@
 // Stand-in for the iTween tweening library: a small working replacement written from its callers
 // in src/ and iTween's documented behaviour. As in Unity, each static call adds an iTween
 // component to the target object, and the tween runs in that component's Update, frame by frame
-// over "time" (1 s by default) after "delay". Keys are read case-blind and unknown keys ignored.
+// over "time" (1 s by default) after "delay"; "loop" restarts from the start and "pingPong" turns
+// back. Keys are read case-blind and unknown keys ignored.
 // Ease names are accepted (enum values or strings) but the motion is linear.
 using System;
 using System.Collections;
@@ -42,7 +43,7 @@ public class iTween : MonoBehaviour
 	public static void ScaleTo(GameObject target, Hashtable args) => Launch(target, args, Kind.Scale, false);
 	public static void ScaleFrom(GameObject target, Hashtable args) => Launch(target, args, Kind.Scale, true);
 	public static void RotateTo(GameObject target, Hashtable args) => Launch(target, args, Kind.Rotate, false);
-	// Adds the given degrees to the current angles; with a loop it keeps adding each cycle.
+	// Adds the given amounts in turns (times 360 degrees) to the current angles, as iTween documents.
 	public static void RotateBy(GameObject target, Hashtable args) => Launch(target, args, Kind.Rotate, false, true);
 	public static void FadeTo(GameObject target, Hashtable args) => Launch(target, args, Kind.Fade, false);
 	public static void FadeFrom(GameObject target, Hashtable args) => Launch(target, args, Kind.Fade, true);
@@ -99,7 +100,6 @@ public class iTween : MonoBehaviour
 		if (loop == LoopType.none) { End(); return; }
 		elapsed = 0f;
 		if (loop == LoopType.pingPong) { Vector3 s = start; start = end; end = s; }
-		else if (by) { start = end; end = Goal(start); }
 	}
 
 	void End()
@@ -120,7 +120,7 @@ public class iTween : MonoBehaviour
 		if (args.ContainsKey("x")) v.x = F(args["x"]);
 		if (args.ContainsKey("y")) v.y = F(args["y"]);
 		if (args.ContainsKey("z")) v.z = F(args["z"]);
-		return by ? current + v : v;
+		return by ? current + v * 360f : v;
 	}
 
 	// Scalar tweens (alpha, value) travel in x.

@@ -98,7 +98,7 @@ public class PropsTests : GameTest
 		{
 			spinner = Scenes.Add<Rotateobj>("Spinner");
 			spinner.Isrotate = true;
-			spinner.Value = 90;
+			spinner.Value = 0.25f;
 			spinner.Timetofinish = 1;
 			swing = Scenes.Add<Rotateobj>("Swing");
 			swing.Value = 30;
@@ -118,7 +118,7 @@ public class PropsTests : GameTest
 			turner.Xamout = 7;
 			Scenes.Add<Rotatobjectto>("Still").Xamout = 7;
 		});
-		float min = 0, max = 0, again = 0;
+		float min = 0, max = 0, again = 0, spin = 0;
 		for (int i = 0; i < 240; i++)
 		{
 			Host.Frame();
@@ -126,12 +126,14 @@ public class PropsTests : GameTest
 			max = Math.Max(max, Angle(swing.gameObject));
 			if (i > 150) again = Math.Max(again, Angle(swing.gameObject));
 			if (i == 50) Near(0, bob.transform.localPosition.y, 0.01f);
+			if (i == 90) spin = spinner.transform.localEulerAngles.z;
 			if (i == 150) Near(5, bob.transform.localPosition.y, 0.01f);
 		}
 		Near(30, max);
 		Near(-30, min);
 		Near(30, again);
-		Near(4 * 90, spinner.transform.localEulerAngles.z, 10);
+		// A quarter turn a second, each cycle from the first angle: half way through the second cycle.
+		Near(45, spin, 3);
 		Host.Run(1);
 		Near(-2, bob.transform.localPosition.y, 0.01f);
 		Host.Run(2.5f);
@@ -211,16 +213,18 @@ public class PropsTests : GameTest
 	{
 		Build(() =>
 		{
-			Scenes.Add<TextMesh>("Mesh").gameObject.AddComponent<Fix3dTextCS>().text = "سلام 12";
+			var mesh = Scenes.Add<TextMesh>("Mesh").gameObject.AddComponent<Fix3dTextCS>();
+			mesh.text = "لَديكَ 350 نقطة\nسلام";
+			mesh.tashkeel = false;
 			var gui = Scenes.Add<GUIText>("Gui").gameObject.AddComponent<FixGUITextCS>();
-			gui.text = "سلام 12";
+			gui.text = "سلام Bike 500";
 			gui.hinduNumbers = false;
 			Scenes.Add<Text>("Ui").gameObject.AddComponent<SetArabicTextExample>().text = "سلام 12";
 		});
 		Host.Frame();
-		Assert.Equal("مالس ١٢", Obj("Mesh").GetComponent<TextMesh>().text);
-		Assert.Equal("مالس 12", Obj("Gui").GetComponent<GUIText>().text);
-		Assert.Equal("This sentence (wrong display):\nسلام 12\n\nWill appear correctly as:\nمالس 12", TextOf("Ui"));
+		Assert.Equal("ةطقن ٣٥٠ كيدل\nمالس", Obj("Mesh").GetComponent<TextMesh>().text);
+		Assert.Equal("Bike 500 مالس", Obj("Gui").GetComponent<GUIText>().text);
+		Assert.Equal("This sentence (wrong display):\nسلام 12\n\nWill appear correctly as:\n12 مالس", TextOf("Ui"));
 	}
 
 	[Fact]
