@@ -182,6 +182,7 @@ public static class Scenes
 		selection.levelButtonsCreatorRef = creator;
 		selection.worldSelectionRef = world;
 		selection.objs = new[] { Make("LevelSelectionPage", selection.gameObject) };
+		selection.objs[0].SetActive(false);
 		selection.objectsType1 = new[] { Make("LevelSelectionTitle", selection.objs[0]) };
 		selection.title = selection.objectsType1[0].AddComponent<Image>();
 		selection.titleImgs = Many(5, BlankSprite);

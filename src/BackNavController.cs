@@ -15,8 +15,10 @@ public class BackNavController : MonoBehaviour
 	void Awake()
 	{
 		Instance = this;
-		// The trail names this scene's pages only, so pages of a new scene can register again.
+		// The trail and the handlers are this scene's only, so pages of a new scene can register
+		// again and no handler of a destroyed page is left.
 		pageNavigationStr = "";
+		backfunctionEvent = null;
 	}
 
 	public void Checklist(GameObject page)

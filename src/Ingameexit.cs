@@ -77,6 +77,7 @@ public class Ingameexit : MonoBehaviour
         Time.timeScale = 1;
 
         GameController.totalFails = 0;
+        SceneManager.LoadScene("MainMenu");
     }
 
     public void backClose()

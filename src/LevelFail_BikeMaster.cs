@@ -6,10 +6,13 @@ using UnityEngine;
 public class LevelFail_BikeMaster : MonoBehaviour
 {
 	/// <summary>
-	/// Called every frame while the tank is empty, so the page is shown only when hidden.
+	/// Called every frame while the tank is empty, so the page is shown only when hidden. The
+	/// level counts as failed and the ride controls hide, as for a crash.
 	/// </summary>
 	public void OpenLevelfailpage()
 	{
+		GameController.islevelfailed_kk = true;
+		if (RBike.obj) RBike.obj.HideControls();
 		if (!gameObject.activeSelf)
 			gameObject.SetActive(true);
 	}

@@ -152,6 +152,11 @@ public class LoadLevel : MonoBehaviour
 			else
 			{
 				int num = clevel - 1;
+				string star = base.transform.GetChild(i).name;
+				if (star.StartsWith("Star"))
+				{
+					base.transform.GetChild(i).gameObject.SetActive(star[star.Length - 1] <= array[num]);
+				}
 			}
 		}
 	}

@@ -23,7 +23,7 @@ public class UpgradeController_BM : MonoBehaviour
 	public GameObject Upg_play;
 	int currentCategoryIndex=0;
 	string[] selections = { "Bike", "Jersey", "Helmet", "Pants", "Pack" };
-	string currentSelection = "Pack";
+	string currentSelection = "Bike";
 	public static int currentItemSelectedIndex;
 	/// <summary>
 	/// Set in Awake; other screens reach the active garage through this.

@@ -201,30 +201,39 @@ public class EditorTests : GameTest
 		{
 			var m = Add<Menu_Vallavex>("OldMenu");
 			m.gameObject.AddComponent<MenuBtns>();
-			(m.menuPanel, m.optionsPanel, m.userlvlPanel, m.dailychallangePanel) = (Make("Menu"), Make("Options"), Make("UserLvls"), Make("Daily"));
-			string[] names = { "OptionBtn", "PlaylvlBtn", "UserlvlBtn", "DialyChallengeBtn", "dailypopupclose", "DialychallengePlaylvlBtn", "backSelLevel", "nextSelLevel", "prevSelLevel" };
-			for (int i = 0; i < 9; i++) Add<GUITexture>(names[i]).pixelInset = new Rect(i * 100, 0, 50, 50);
+			// The menu is on the screen; the other panels lie a screen width or more off it.
+			(m.menuPanel, m.optionsPanel, m.userlvlPanel, m.dailychallangePanel) = (Make("Menu"), Make("Options", null, 2), Make("UserLvls", null, 2), Make("Daily", null, 2));
 			m.levelSelectionPanel = (sel = Add<SelectLevelNew>("Levels")).gameObject;
+			sel.transform.localPosition = new Vector3(2, 0, 0);
+			string[] names = { "OptionBtn", "PlaylvlBtn", "UserlvlBtn", "DialyChallengeBtn", "dailypopupclose", "DialychallengePlaylvlBtn", "backSelLevel", "nextSelLevel", "prevSelLevel" };
+			GameObject[] panels = { m.menuPanel, m.menuPanel, m.menuPanel, m.menuPanel, m.dailychallangePanel, m.dailychallangePanel, sel.gameObject, sel.gameObject, sel.gameObject };
+			for (int i = 0; i < 9; i++) Add<GUITexture>(names[i], panels[i]).pixelInset = new Rect(i * 100, 0, 50, 50);
 			GUITexture Dot() => Add<GUITexture>("Dot");
 			(sel.dots1, sel.dots2, sel.dots3, sel.dots4, sel.dots5) = (Dot(), Dot(), Dot(), Dot(), Dot());
 			sel.allLevelsIn = Make("AllLevelsIn", sel.gameObject, 1.39f);
-			foreach (var go in new[] { m.menuPanel, m.optionsPanel, m.userlvlPanel, sel.gameObject }) go.SetActive(false);
 		});
 		Host.Frame();
+		bool Up(string panel) => Obj(panel).transform.localPosition.x == 0;
 		void Shows(int button, string panel)
 		{
-			Click(4);
-			Assert.Null(Obj("Daily"));
-			Assert.True(Obj("Menu").activeSelf);
+			Assert.True(Up("Menu"));
 			Click(button);
-			Assert.True(Obj(panel).activeSelf);
-			Assert.Null(Obj("Menu"));
+			Assert.True(Up(panel));
+			Assert.False(Up("Menu"));
 		}
-		Shows(0, "Options");
-		Shows(2, "UserLvls");
 		Shows(3, "Daily");
 		Click(5);
 		Assert.True(Menu.Isdialymode);
+		Click(4);
+		Assert.False(Up("Daily"));
+		Shows(2, "UserLvls");
+		// The daily close and the levels' back lie off the screen with their panels.
+		Click(4);
+		Click(6);
+		Assert.False(Up("Menu"));
+		Menu_Vallavex.MenuUp();
+		Shows(0, "Options");
+		Menu_Vallavex.MenuUp();
 		Shows(1, "Levels");
 
 		float X() => sel.allLevelsIn.transform.localPosition.x;
@@ -242,7 +251,7 @@ public class EditorTests : GameTest
 		Assert.Equal(1, sel.movingLevels);
 		Assert.Equal(1.39f, X(), 3);
 		Click(6);
-		Assert.Null(Obj("Levels"));
-		Assert.True(Obj("Menu").activeSelf);
+		Assert.False(Up("Levels"));
+		Assert.True(Up("Menu"));
 	}
 }

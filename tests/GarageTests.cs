@@ -29,6 +29,7 @@ public class GarageTests : GameTest
 		Assert.Null(Obj("Prev_Bike"));
 		Step("Next_Bike");
 		Assert.Equal("Hopper 500 XT", TextOf("NameText"));
+		Assert.Equal("helmet_1", Worn("anim_helmet").name);
 		Assert.Equal("5000", TextOf("PriceText"));
 		Assert.True(Obj("CoinImage").activeSelf);
 		Assert.Equal(new[] { 1, 2, 4 }, System.Array.ConvertAll(UpgradeController_BM.obj.specsArray, i => System.Array.IndexOf(UpgradeController_BM.obj.specsSkins, i.overrideSprite)));

@@ -17,6 +17,7 @@ public class MenuTests : GameTest
 		Assert.Equal(1f, AudioListener.volume);
 		Assert.True(Obj("MenuPage").activeSelf);
 		Assert.Null(Obj("All_Levels"));
+		Assert.Null(Obj("LevelSelectionPage"));
 
 		Host.Run(0.5f);
 		TapOn("playBtn");
@@ -42,9 +43,14 @@ public class MenuTests : GameTest
 	{
 		PlayerPrefs.SetInt(StoreManager.LevelsData[0], 3);
 		PlayerPrefs.SetInt(PlayerPrefManager.levelsUnlocked, 3);
+		PlayerPrefs.SetString(StoreManager.LevelStarsData[0], "31" + new string('0', 18));
 		OpenMainMenu();
 		TapOn("playBtn");
 		Host.Run(2f);
+		bool[] Stars(string level) => System.Array.ConvertAll(new[] { 1, 2, 3 }, k => Obj(level).transform.Find("Star" + k).gameObject.activeSelf);
+		Assert.Equal(new[] { true, true, true }, Stars("Level_1"));
+		Assert.Equal(new[] { true, false, false }, Stars("Level_2"));
+		Assert.Equal(new[] { false, false, false }, Stars("Level_3"));
 		Assert.False(Obj("Level_3").GetComponent<LoadLevel>().isLocked);
 		Assert.True(Obj("Level_4").GetComponent<LoadLevel>().isLocked);
 		Assert.True(Obj("Level_4").transform.Find("Lock").gameObject.activeSelf);

@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -20,6 +21,12 @@ public class RideTests : GameTest
 		Assert.Null(Obj("LevelFail"));
 		Host.Run(1.5f, 0.1f);
 		AssertFailPageShown();
+		Assert.True(GameController.islevelfailed_kk);
+		Assert.Null(Obj("UICamera(Controls)(Clone)"));
+		CrossFinish();
+		Host.Run(2f);
+		Assert.Equal(0, StoreManager.GetCoins());
+		Assert.Null(Obj("LevelComplete"));
 	}
 
 	[Fact]
@@ -163,6 +170,13 @@ public class RideTests : GameTest
 		RunUntilScene("MainMenu");
 	}
 
+	/// <summary>A handler of a destroyed page would throw in Unity before back reaches the newest page.</summary>
+	static void NoBackHandlerOfADestroyedPage()
+	{
+		var handlers = (System.Delegate)typeof(BackNavController).GetField("backfunctionEvent", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+		Assert.All(handlers?.GetInvocationList() ?? new System.Delegate[0], h => Assert.True((Object)h.Target));
+	}
+
 	[Fact]
 	public void BackClosesTheNewestPageElseTheExitPopupPauses()
 	{
@@ -174,6 +188,7 @@ public class RideTests : GameTest
 		Assert.NotNull(Obj("MenuPage"));
 
 		StartLevel(1);
+		NoBackHandlerOfADestroyedPage();
 		Host.Run(5f);
 		GameController.Instance.pauseScriptRef.Open();
 		Host.PressBack();
@@ -189,6 +204,13 @@ public class RideTests : GameTest
 		Ingameexit.obj.Closeexitpopupbtn();
 		Assert.Equal(1f, Time.timeScale);
 		Assert.NotNull(Obj("UICamera(Controls)(Clone)"));
+
+		Host.PressBack();
+		Host.Frame();
+		Ingameexit.obj.GotoMenu();
+		RunUntilScene("MainMenu");
+		Assert.Equal(1f, Time.timeScale);
+		NoBackHandlerOfADestroyedPage();
 	}
 
 	[Fact]

@@ -130,7 +130,9 @@ namespace UnityEngine
 	{
 		public Texture texture;
 		public Rect pixelInset;
-		public Rect GetScreenRect() => pixelInset;
+		/// <summary>The pixel inset placed at the object's position in viewport units.</summary>
+		public Rect GetScreenRect() =>
+			new Rect(transform.position.x * Screen.width + pixelInset.x, transform.position.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);
 	}
 
 	public class GUIStyleState
