@@ -243,8 +243,11 @@ public class GameController : MonoBehaviour
         }
         Debug.Log("lvl unlocked" + prevVal);
 
-        // The shared key is always written; the world-2 key is written as well only for world 2.
-        PlayerPrefManager.setIntVal(PlayerPrefManager.levelsUnlocked, prevVal);
+        // World 2 keeps its count under its own key; the shared key is for the other worlds.
+        if (SelectWorld_BM.selectedWorld != 2)
+        {
+            PlayerPrefManager.setIntVal(PlayerPrefManager.levelsUnlocked, prevVal);
+        }
         if (SelectWorld_BM.selectedWorld == 2)
         {
 
@@ -289,7 +292,7 @@ public class GameController : MonoBehaviour
     {
       
         if(islevelfailed_kk) { return;}
-        if (GameObject.Find("ALLBIKES").activeInHierarchy)
+        if (GameObject.Find("ALLBIKES"))
         {
             // Fuel drains at 0.025 of the bar per second, so a full tank lasts 40 s.
             fuel_Scroll.fillAmount -= 0.5f * (Time.deltaTime) / 20;

@@ -101,7 +101,8 @@ public class Ingameexit : MonoBehaviour
     public void UpdatePageStatus()
     {
         Debug.Log("-- UpdatePageStatus " + BackNavController.pageNavigationStr);
-        // The handler is added every time the popup opens and is never removed, so it stacks up.
+        // The handler is taken off first, so opening the popup again does not add it twice.
+        BackNavController.backfunctionEvent -= checkBack;
         BackNavController.backfunctionEvent += checkBack;
         // The page name is added to the navigation string only once, by matching on the name.
         if (!BackNavController.pageNavigationStr.Contains("" + name))

@@ -37,8 +37,9 @@ public class Levelfail : MonoBehaviour
 
 	void  OnEnable ()
 	{
-        // A new AudioSource is added on every enable, so each showing adds another component.
-        gameObject.AddComponent<AudioSource>();
+        // The AudioSource is added on the first showing only.
+        if (!GetComponent<AudioSource>())
+            gameObject.AddComponent<AudioSource>();
 		GetComponent<AudioSource>().Play();
 		pauseBtn.SetActive (false);
 		retryReady = false;
@@ -105,8 +106,8 @@ public class Levelfail : MonoBehaviour
 	public void UpdatePageStatus ()
 	{
 		Debug.Log ("-- UpdatePageStatus " + BackNavController.pageNavigationStr);
-		// Subscribes on every enable without unsubscribing, so the handler can be added more than
-		// once.
+		// Unsubscribes first, so showing the screen again does not add the handler twice.
+		BackNavController.backfunctionEvent -= checkBack;
 		BackNavController.backfunctionEvent += checkBack;
 		// The name is appended only once to the navigation path string.
 		if (!BackNavController.pageNavigationStr.Contains ("" + name)) {

@@ -35,8 +35,10 @@ public class Pause_BikeMaster : MonoBehaviour {
 
 
 		if(SoundManager.obj){
-			SoundManager.obj.EnableMusic();
-			SoundManager.obj.EnableSounds();
+			if(!SoundManager.ismutemusic)
+				SoundManager.obj.EnableMusic();
+			if(!SoundManager.ismutesound)
+				SoundManager.obj.EnableSounds();
 		}
 	}
 
@@ -88,6 +90,7 @@ public class Pause_BikeMaster : MonoBehaviour {
 	{
 		
 		Debug.Log ("-- UpdatePageStatus " + BackNavController.pageNavigationStr);
+		BackNavController.backfunctionEvent -= checkBack;
 		BackNavController.backfunctionEvent += checkBack;
 
 		// Contains is a substring match, so the name is appended only once even if Open runs

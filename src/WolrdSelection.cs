@@ -30,6 +30,7 @@ public class WolrdSelection : MonoBehaviour {
 
 	public void UpdatePageStatus(){
 
+		BackNavController.backfunctionEvent -= checkBack;
 		BackNavController.backfunctionEvent += checkBack;
 		// Adds this page's name to the navigation trail only if it is not already there.
 		if(!BackNavController.pageNavigationStr.Contains(string.Empty+name))

@@ -27,6 +27,12 @@ public class RideTests : GameTest
 		Host.Run(2f);
 		Assert.Equal(0, StoreManager.GetCoins());
 		Assert.Null(Obj("LevelComplete"));
+
+		StartLevel(1);
+		Obj("ALLBIKES").SetActive(false);
+		float fuel = Obj("FuelBar").GetComponent<UnityEngine.UI.Image>().fillAmount;
+		Host.Run(5f);
+		Assert.Equal(fuel, Obj("FuelBar").GetComponent<UnityEngine.UI.Image>().fillAmount);
 	}
 
 	[Fact]
@@ -77,6 +83,13 @@ public class RideTests : GameTest
 		Assert.Equal(coins, StoreManager.GetCoins());
 		Assert.StartsWith("30", PlayerPrefs.GetString(StoreManager.LevelStarsData[0]));
 		Assert.Equal(2, PlayerPrefs.GetInt(StoreManager.LevelsData[0]));
+		Assert.Equal(2, PlayerPrefs.GetInt(PlayerPrefManager.levelsUnlocked));
+
+		SelectWorld_BM.selectedWorld = 2;
+		PlayerPrefManager.setIntVal(PlayerPrefManager.levels_Wb_Unlocked, 3);
+		StartLevel(3);
+		CrossFinish();
+		Assert.Equal(4, PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wb_Unlocked));
 		Assert.Equal(2, PlayerPrefs.GetInt(PlayerPrefManager.levelsUnlocked));
 	}
 
@@ -160,6 +173,11 @@ public class RideTests : GameTest
 		Assert.False(sound.musicSource.mute || sound.source1.mute);
 		Assert.True(sound.bikeSource.isPlaying && sound.bikeSource.loop);
 		Assert.NotNull(Obj("UICamera(Controls)(Clone)"));
+		SoundManager.ismutemusic = true;
+		pause.Open();
+		pause.Close();
+		Assert.True(sound.musicSource.mute);
+		Assert.False(sound.source1.mute);
 
 		pause.Open();
 		pause.Replay();
@@ -171,11 +189,10 @@ public class RideTests : GameTest
 	}
 
 	/// <summary>A handler of a destroyed page would throw in Unity before back reaches the newest page.</summary>
-	static void NoBackHandlerOfADestroyedPage()
-	{
-		var handlers = (System.Delegate)typeof(BackNavController).GetField("backfunctionEvent", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-		Assert.All(handlers?.GetInvocationList() ?? new System.Delegate[0], h => Assert.True((Object)h.Target));
-	}
+	static void NoBackHandlerOfADestroyedPage() => Assert.All(BackHandlers(), h => Assert.True((Object)h.Target));
+
+	static System.Delegate[] BackHandlers() =>
+		((System.Delegate)typeof(BackNavController).GetField("backfunctionEvent", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))?.GetInvocationList() ?? new System.Delegate[0];
 
 	[Fact]
 	public void BackClosesTheNewestPageElseTheExitPopupPauses()
@@ -190,7 +207,10 @@ public class RideTests : GameTest
 		StartLevel(1);
 		NoBackHandlerOfADestroyedPage();
 		Host.Run(5f);
-		GameController.Instance.pauseScriptRef.Open();
+		var pause = GameController.Instance.pauseScriptRef;
+		pause.Open();
+		pause.Open();
+		Assert.Single(BackHandlers(), h => h.Target == pause);
 		Host.PressBack();
 		Host.Frame();
 		Assert.Null(Obj("PausePage"));
