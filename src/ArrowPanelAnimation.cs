@@ -23,7 +23,7 @@ public class ArrowPanelAnimation : MonoBehaviour {
                 offset *= -1;
             }
 
-            GetComponent<Renderer>().materials[indexValue].mainTextureOffset = new Vector2(GetComponent<Renderer>().material.mainTextureOffset.x, offset);
+            GetComponent<Renderer>().materials[indexValue].mainTextureOffset = new Vector2(GetComponent<Renderer>().materials[indexValue].mainTextureOffset.x, offset);
 
             if (offset >= 10 || offset <= -10)
             {
@@ -39,7 +39,7 @@ public class ArrowPanelAnimation : MonoBehaviour {
                 offset *= -1;
             }
 
-            GetComponent<Renderer>().materials[indexValue].mainTextureOffset = new Vector2(offset, GetComponent<Renderer>().material.mainTextureOffset.y);
+            GetComponent<Renderer>().materials[indexValue].mainTextureOffset = new Vector2(offset, GetComponent<Renderer>().materials[indexValue].mainTextureOffset.y);
 
             if (offset >= 10 || offset <= -10)
             {

@@ -22,6 +22,7 @@ public class Color_Lift : MonoBehaviour
 	{
 		if (!isTriggered)
 		{
+			isTriggered = true;
 			// Posi names the axis key, such as "x" or "y", that iTween moves to EndVal in local
 			// space.
 			iTween.MoveTo(

@@ -10,6 +10,7 @@ public class WindowOpen : MonoBehaviour {
 	}
 	void Update()
 	{
+		MoveWindow();
 	}
 	
 	//To Move Window To Different Position

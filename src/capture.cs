@@ -28,10 +28,14 @@ public class capture : MonoBehaviour
 
     IEnumerator Capturedata1(bool Snap = false)
     {
-        // Count is never incremented here, so every capture writes slot 0.
+        // Each capture takes the next slot, up to two until Resetcapture.
         if (Count < 2)
         {
             print("Count" + Count);
+            if (tex[Count])
+            {
+                Destroy(tex[Count]);
+            }
             tex[Count] = new Texture2D(Mathf.CeilToInt(Screen.width / 1.75f), Mathf.CeilToInt(Screen.height), TextureFormat.RGB24, false);
             // ReadPixels must wait until the frame has finished rendering, otherwise the buffer
             // may not hold the finished frame.
@@ -41,6 +45,7 @@ public class capture : MonoBehaviour
             tex[Count].ReadPixels(new Rect(Screen.width / 4, 0, Screen.width / 1.75f, Screen.height / 1.05f), 0, 0);
             tex[Count].Apply();
             Photosarray[Count] = tex[Count].EncodeToPNG();
+            Count++;
         }
         Debug.Log("Capturedata1>>>>>>>>>>>>>>>>>>>>>>>");
 

@@ -178,7 +178,7 @@ public class PropsTests : GameTest
 		});
 		Host.Frame();
 		Near(-91.5f, road.transform.localPosition.x, 0.01f);
-		Near(1 / 60f, window.transform.position.x, 1e-4f);
+		Near(2 / 60f, window.transform.position.x, 1e-4f);
 		Host.Run(4 / 60f);
 		Near(-95.5f, road.transform.localPosition.x, 0.01f);
 		Host.Frame();
@@ -189,7 +189,9 @@ public class PropsTests : GameTest
 		Near(-Time.time * 2, arrows.material.mainTextureOffset.x, 1e-5f);
 		Near(0.3f, arrows.material.mainTextureOffset.y, 1e-5f);
 		Near(5 * 66, wheel.transform.localEulerAngles.z, 0.01f);
-		Near(1 / 60f, window.transform.position.x, 1e-4f);
+		Near(67 / 60f, window.transform.position.x, 1e-3f);
+		Host.Run(10);
+		Assert.Equal(10, window.transform.position.x);
 	}
 
 	[Fact]
@@ -244,6 +246,10 @@ public class PropsTests : GameTest
 		Host.Frame();
 		byte[] png = capture.Photosarray[0];
 		Assert.Equal(new byte[] { 137, 80, 78, 71 }, png[..4]);
+		cam.CapaturePic();
+		Host.Frame();
+		Assert.Same(png, capture.Photosarray[0]);
+		Assert.NotNull(capture.Photosarray[1]);
 
 		cam.GetComponent<showphotos>().ShowImage();
 		Assert.Equal(1098, photo.overrideSprite.texture.width);
