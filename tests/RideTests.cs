@@ -210,7 +210,7 @@ public class RideTests : GameTest
 		var pause = GameController.Instance.pauseScriptRef;
 		pause.Open();
 		pause.Open();
-		Assert.Single(BackHandlers(), h => h.Target == pause);
+		Assert.Single(BackHandlers(), h => ReferenceEquals(h.Target, pause));
 		Host.PressBack();
 		Host.Frame();
 		Assert.Null(Obj("PausePage"));
