@@ -143,8 +143,8 @@ public class BS_Menu : MonoBehaviour
     {
         Lv_posi = All_Levels.transform.position;
         Lv_rot = All_Levels.transform.rotation;
-        All_Levels.SetActive(value: false);
-        Upgrade_Stage.SetActive(value: false);
+        All_Levels.SetActive(false);
+        Upgrade_Stage.SetActive(false);
         // Every world's unlocked-level key starts at 1 on first launch, so level 1 is always open.
         // Existing saves are never overwritten.
         for (int i = 0; i < StoreManager.LevelsData.Length; i++)
@@ -261,14 +261,14 @@ public class BS_Menu : MonoBehaviour
 
     public void ShowLevels()
     {
-        Upgrade_Stage.SetActive(value: false);
+        Upgrade_Stage.SetActive(false);
         // selectedWorld is 1-based, so it must be at least 1 or this index goes negative.
         UnlockLevelNo = PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1], 1);
         // This overrides the saved value just read, so the debug lookup below always uses slot 10.
         UnlockLevelNo = 10; 
         isLevelSelection = true;
         isWorldSelection = false;
-        All_Levels.SetActive(value: true);
+        All_Levels.SetActive(true);
         All_Levels.transform.position = Lv_posi;
         Debug.Log("UnlockLevelNo:=" + LevelPosi[UnlockLevelNo - 1]);
         if (Menu_BikeMaster.instance)
@@ -286,8 +286,8 @@ public class BS_Menu : MonoBehaviour
     {
         CheckstarFun();
         CheckWorld();
-        Upgrade_Stage.SetActive(value: false);
-        All_Levels.SetActive(value: false);
+        Upgrade_Stage.SetActive(false);
+        All_Levels.SetActive(false);
         CancelInvoke("ShowMenu");
         isLevelSelection = false;
         isWorldSelection = true;
@@ -302,15 +302,15 @@ public class BS_Menu : MonoBehaviour
     public void ShowMenu()
     {
         print("mmm");
-        Upgrade_Stage.SetActive(value: false);
-        All_Levels.SetActive(value: false);
+        Upgrade_Stage.SetActive(false);
+        All_Levels.SetActive(false);
         CancelInvoke("ShowMenu");
     }
 
     public void GoUpgradePage(int LevelNo = 1)
     {
-        Upgrade_Stage.SetActive(value: true);
-        All_Levels.SetActive(value: false);
+        Upgrade_Stage.SetActive(true);
+        All_Levels.SetActive(false);
         LevelSelection_BikeMaster.SelectedLevel = LevelNo;
         GameController.RateLevelNo = LevelNo;
         LevelsManager.levelToLoad = LevelNo - 1;
@@ -420,18 +420,18 @@ public class BS_Menu : MonoBehaviour
     {
         Debug.Log("-- UpdatePageStatus " + BackNavController.pageNavigationStr);
         BackNavController.backfunctionEvent += checkBack;
-        if (!BackNavController.pageNavigationStr.Contains("" + base.name))
+        if (!BackNavController.pageNavigationStr.Contains(name))
         {
-            BackNavController.pageNavigationStr = BackNavController.pageNavigationStr + "_" + base.name;
-            BackNavController.Instance.Checklist(base.gameObject);
-            Debug.Log(" add this Name " + base.name);
+            BackNavController.pageNavigationStr = BackNavController.pageNavigationStr + "_" + name;
+            BackNavController.Instance.Checklist(gameObject);
+            Debug.Log(" add this Name " + name);
         }
         Debug.Log("-- After Updating Status " + BackNavController.pageNavigationStr);
     }
 
     private void checkBack()
     {
-        if (base.gameObject.activeSelf)
+        if (gameObject.activeSelf)
         {
         }
     }

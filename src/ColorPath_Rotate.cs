@@ -19,7 +19,7 @@ public class ColorPath_Rotate : MonoBehaviour
 	public void RotateObject()
 	{
 		iTween.RotateTo(
-			base.gameObject,
+			gameObject,
 			iTween.Hash(Posi, Toval, "time", time, "islocal", true)
 		);
 	}

@@ -26,7 +26,7 @@ public class Color_Lift : MonoBehaviour
 			// Posi names the axis key, such as "x" or "y", that iTween moves to EndVal in local
 			// space.
 			iTween.MoveTo(
-				base.gameObject,
+				gameObject,
 				iTween.Hash(
 					Posi,
 					EndVal,
@@ -59,7 +59,7 @@ public class Color_Lift : MonoBehaviour
 
 	private void MoveReffObject()
 	{
-		if (ReffObj != null && (bool)ReffObj.GetComponent<Color_Lift>())
+		if (ReffObj != null && ReffObj.GetComponent<Color_Lift>())
 		{
 			ReffObj.GetComponent<Color_Lift>().MoveObject();
 		}

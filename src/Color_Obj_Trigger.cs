@@ -14,11 +14,11 @@ public class Color_Obj_Trigger : MonoBehaviour
 	/// </summary>
 	private void Start()
 	{
-		if ((bool)base.GetComponent<Renderer>())
+		if (GetComponent<Renderer>())
 		{
-			base.GetComponent<Renderer>().enabled = false;
+			GetComponent<Renderer>().enabled = false;
 		}
-		if (isRoller && (bool)Refobj.GetComponent<Rigidbody2D>())
+		if (isRoller && Refobj.GetComponent<Rigidbody2D>())
 		{
 			Refobj.GetComponent<Rigidbody2D>().isKinematic = true;
 		}
@@ -34,12 +34,12 @@ public class Color_Obj_Trigger : MonoBehaviour
                 isTriggered = true;
             }
         }
-        else if (isRoller && (bool)Refobj.GetComponent<Rigidbody2D>())
+        else if (isRoller && Refobj.GetComponent<Rigidbody2D>())
         {
             Refobj.GetComponent<Rigidbody2D>().isKinematic = false;
-            if ((bool)base.transform.GetComponent<BoxCollider2D>())
+            if (transform.GetComponent<BoxCollider2D>())
             {
-                base.transform.GetComponent<BoxCollider2D>().enabled = false;
+                transform.GetComponent<BoxCollider2D>().enabled = false;
             }
         }
     }

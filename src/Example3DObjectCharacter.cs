@@ -45,7 +45,7 @@ public class Example3DObjectCharacter : MonoBehaviour
 		xDistFactor = 1f / xDist;
 		if (!swipeCtrl)
 		{
-			swipeCtrl = base.gameObject.AddComponent<SwipeControl>();
+			swipeCtrl = gameObject.AddComponent<SwipeControl>();
 		}
 		swipeCtrl.skipAutoSetup = true;
 		swipeCtrl.clickEdgeToSwitch = false;
@@ -57,7 +57,7 @@ public class Example3DObjectCharacter : MonoBehaviour
 		// obj needs two or more items, or this divides by zero.
 		swipeCtrl.partWidth = Screen.width / swipeCtrl.maxValue;
 		swipeCtrl.Setup();
-		swipeSmoothFactor = 1f / (float)swipeCtrl.maxValue;
+		swipeSmoothFactor = 1f / swipeCtrl.maxValue;
 		rememberYPos = obj[0].position.y;
 	}
 
@@ -67,12 +67,12 @@ public class Example3DObjectCharacter : MonoBehaviour
 		{
 			// Items are evenly spaced and shifted left by the smoothed swipe value. The item at
 			// index smoothValue sits at minXPos.
-			xx = minXPos + (float)i * (xDist * swipeSmoothFactor) - swipeCtrl.smoothValue * swipeSmoothFactor * xDist;
+			xx = minXPos + i * (xDist * swipeSmoothFactor) - swipeCtrl.smoothValue * swipeSmoothFactor * xDist;
 			// Scale falls off linearly with distance from the centred item and reaches 0 at four
 			// items away. For example, at distance 1 with increaseSize 1.5, zz is 4.5.
-			zz = increaseSize * (4f - Mathf.Clamp(Mathf.Abs((float)i - swipeCtrl.smoothValue), 0f, 4f));
-			yy = -0.3f * (1f - Mathf.Clamp(Mathf.Abs((float)i - swipeCtrl.smoothValue), 0f, 2f));
-			zz1 = 0.005f * (110f - Mathf.Clamp(Mathf.Abs((float)i - swipeCtrl.smoothValue), 0f, 4f));
+			zz = increaseSize * (4f - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue), 0f, 4f));
+			yy = -0.3f * (1f - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue), 0f, 2f));
+			zz1 = 0.005f * (110f - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue), 0f, 4f));
 			obj[i].transform.position = new Vector3(xx, yy + 5f, zz1 - 100f);
 			obj[i].transform.localScale = new Vector3(zz / 10f, zz / 10f, zz);
 		}

@@ -105,7 +105,7 @@ public class Ingameexit : MonoBehaviour
         BackNavController.backfunctionEvent -= checkBack;
         BackNavController.backfunctionEvent += checkBack;
         // The page name is added to the navigation string only once, by matching on the name.
-        if (!BackNavController.pageNavigationStr.Contains("" + name))
+        if (!BackNavController.pageNavigationStr.Contains(name))
         {
             BackNavController.pageNavigationStr = BackNavController.pageNavigationStr + "_" + name;
 

@@ -69,15 +69,15 @@ public class LevelEditorController : MonoBehaviour {
 	/// </summary>
 	private void OnEnable() 
 	{
-		LevelEditorController.levelFailEvent += new LevelFail(this.levelFailed);
-		LevelEditorController.levelCompleteEvent += new LevelComplete(this.levelCompleted);
+		levelFailEvent += levelFailed;
+		levelCompleteEvent += levelCompleted;
 		isLevelCompleted = false;
 	}
 
 	private void OnDisable()
 	{
-		LevelEditorController.levelFailEvent -= new LevelFail(this.levelFailed);
-		LevelEditorController.levelCompleteEvent -= new LevelComplete(this.levelCompleted);
+		levelFailEvent -= levelFailed;
+		levelCompleteEvent -= levelCompleted;
 	}
 
 	void levelFailed()

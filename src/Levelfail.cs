@@ -110,7 +110,7 @@ public class Levelfail : MonoBehaviour
 		BackNavController.backfunctionEvent -= checkBack;
 		BackNavController.backfunctionEvent += checkBack;
 		// The name is appended only once to the navigation path string.
-		if (!BackNavController.pageNavigationStr.Contains ("" + name)) {
+		if (!BackNavController.pageNavigationStr.Contains (name)) {
 
 			BackNavController.pageNavigationStr += "_" + name;
 			BackNavController.Instance.Checklist (gameObject);

@@ -29,9 +29,9 @@ public class LoadLevel : MonoBehaviour
 	{
 		// Unlocked objects named "Level_N" take their level number from the part after the first
 		// underscore. A name with no underscore throws here.
-		if (base.gameObject.name.StartsWith("Level") && !isLocked)
+		if (gameObject.name.StartsWith("Level") && !isLocked)
 		{
-			string[] array = base.gameObject.name.Split('_');
+			string[] array = gameObject.name.Split('_');
 			clevel = int.Parse(array[1]);
 		}
 		starSetupFun();
@@ -46,7 +46,7 @@ public class LoadLevel : MonoBehaviour
 		}
 		// Lock state comes from the sibling order under the parent, not from clevel. So the
 		// children must be sorted in level order.
-		int num = base.transform.GetSiblingIndex() + 1;
+		int num = transform.GetSiblingIndex() + 1;
 		if (num <= PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]))
 		{
 			isLocked = false;
@@ -57,25 +57,25 @@ public class LoadLevel : MonoBehaviour
 		}
 		// Each level button must have children named "Text" and "Lock", or Find returns null and
 		// this throws.
-		LevelIcon = base.transform.Find("Text").gameObject;
-		lock_obj = base.transform.Find("Lock").gameObject;
+		LevelIcon = transform.Find("Text").gameObject;
+		lock_obj = transform.Find("Lock").gameObject;
 		if (!isLocked)
 		{
 			if (BS_Menu.isNextLevelClicked && clevel != 1 && clevel == PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]) && PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]) < 20)
 			{
-				LevelIcon.SetActive(value: true);
-				lock_obj.SetActive(value: false);
+				LevelIcon.SetActive(true);
+				lock_obj.SetActive(false);
 			}
 			else
 			{
-				LevelIcon.SetActive(value: true);
-				lock_obj.SetActive(value: false);
+				LevelIcon.SetActive(true);
+				lock_obj.SetActive(false);
 			}
 		}
 		else
 		{
-			LevelIcon.SetActive(value: false);
-			lock_obj.SetActive(value: true);
+			LevelIcon.SetActive(false);
+			lock_obj.SetActive(true);
 		}
 	}
 
@@ -88,11 +88,11 @@ public class LoadLevel : MonoBehaviour
 	{
 		// The 0.2 s delay lets the level selection close before the upgrade page opens. Locked or
 		// non-level objects go to the purchase flow instead.
-		if (base.gameObject.name.StartsWith("Level") && !isLocked)
+		if (gameObject.name.StartsWith("Level") && !isLocked)
 		{
 			Invoke("AfterMouseUp", 0.2f);
 		}
-		else if ((bool)AdManager.instance)
+		else if (AdManager.instance)
 		{
 			AdManager.instance.BuyItem(2, true, null);
 		}
@@ -126,23 +126,23 @@ public class LoadLevel : MonoBehaviour
 
 	public void starSetupFun()
 	{
-		int childCount = base.transform.childCount;
+		int childCount = transform.childCount;
 		for (int i = 0; i < childCount; i++)
 		{
 			char[] array = PlayerPrefs.GetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld - 1]).ToCharArray();
 			if (clevel > BS_Menu.totallevels)
 			{
-				if (base.transform.GetChild(i).name == "Star1")
+				if (transform.GetChild(i).name == "Star1")
 				{
-					base.transform.GetChild(i).gameObject.SetActive(value: false);
+					transform.GetChild(i).gameObject.SetActive(false);
 				}
-				else if (base.transform.GetChild(i).name == "Star2")
+				else if (transform.GetChild(i).name == "Star2")
 				{
-					base.transform.GetChild(i).gameObject.SetActive(value: false);
+					transform.GetChild(i).gameObject.SetActive(false);
 				}
-				else if (base.transform.GetChild(i).name == "Star3")
+				else if (transform.GetChild(i).name == "Star3")
 				{
-					base.transform.GetChild(i).gameObject.SetActive(value: false);
+					transform.GetChild(i).gameObject.SetActive(false);
 				}
 				else
 				{
@@ -152,10 +152,10 @@ public class LoadLevel : MonoBehaviour
 			else
 			{
 				int num = clevel - 1;
-				string star = base.transform.GetChild(i).name;
+				string star = transform.GetChild(i).name;
 				if (star.StartsWith("Star"))
 				{
-					base.transform.GetChild(i).gameObject.SetActive(star[star.Length - 1] <= array[num]);
+					transform.GetChild(i).gameObject.SetActive(star[star.Length - 1] <= array[num]);
 				}
 			}
 		}

@@ -95,7 +95,7 @@ public class Pause_BikeMaster : MonoBehaviour {
 
 		// Contains is a substring match, so the name is appended only once even if Open runs
 		// again.
-		if (!BackNavController.pageNavigationStr.Contains (string.Empty + name)) {
+		if (!BackNavController.pageNavigationStr.Contains (name)) {
 			BackNavController.pageNavigationStr = BackNavController.pageNavigationStr + "_" + name;
 			BackNavController.Instance.Checklist (gameObject);
 			Debug.Log (" add this Name " + name);

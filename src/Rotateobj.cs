@@ -21,7 +21,7 @@ public class Rotateobj : MonoBehaviour
             // (1 is a full turn) and each cycle starts again from the first angle.
             iTween.RotateBy(gameObject,iTween.Hash
             (
-                string.Empty + Axisname, Value,
+                Axisname, Value,
                 "time", Timetofinish,
                 "easetype","Linear",
                 "islocal", true,
@@ -42,7 +42,7 @@ public class Rotateobj : MonoBehaviour
     {
         iTween.RotateTo(gameObject, iTween.Hash
             (
-                string.Empty+Axisname, Value,
+                Axisname, Value,
                 "time", Timetofinish,
                 "easetype" , "Linear",
                 "islocal", true,
@@ -58,7 +58,7 @@ public class Rotateobj : MonoBehaviour
     {
         iTween.RotateTo(gameObject, iTween.Hash
             (
-                string.Empty+Axisname, -Value,
+                Axisname, -Value,
                 "time", Timetofinish,
                 "easetype", "Linear",
                 "islocal", true,

@@ -21,7 +21,7 @@ public class Rotatobjectto : MonoBehaviour
     void Startnow()
     {
         Debug.Log("rotate?? ");
-        iTween.RotateTo(gameObject, iTween.Hash(string.Empty + Axisname, Anglevalue,
+        iTween.RotateTo(gameObject, iTween.Hash(Axisname, Anglevalue,
             "time", Timetofinish,
             "delay", delayvalue,
             "easetype", "Linear",

@@ -20,7 +20,7 @@ public class Simplemove : MonoBehaviour
         // Axisname is the iTween key ("x", "y" or "z") and the target is in local space.
         iTween.MoveTo(gameObject, iTween.Hash
         (
-            string.Empty + Axisname, Valuetomove,
+            Axisname, Valuetomove,
             "time",timetofinish,
             "delay",delayvalue,
             "islocal", true

@@ -33,7 +33,7 @@ public class WolrdSelection : MonoBehaviour {
 		BackNavController.backfunctionEvent -= checkBack;
 		BackNavController.backfunctionEvent += checkBack;
 		// Adds this page's name to the navigation trail only if it is not already there.
-		if(!BackNavController.pageNavigationStr.Contains(string.Empty+name))
+		if(!BackNavController.pageNavigationStr.Contains(name))
 		{
 			BackNavController.pageNavigationStr+="_"+name;
 			BackNavController.Instance.Checklist(this.gameObject);

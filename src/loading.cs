@@ -43,7 +43,7 @@ public class loading : MonoBehaviour {
 		// Example: progress 0.374 gives 37, shown as 37 % and fill 0.37.
 		int progress = Mathf.Min((int)(asyncObject.progress*100),100);
 		progressTxt.text = "loading..."+progress+" %";
-		LoadingBar.fillAmount = (float)progress/100f;
+		LoadingBar.fillAmount = progress/100f;
 	}
 
 

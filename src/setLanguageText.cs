@@ -28,13 +28,13 @@ public class setLanguageText : MonoBehaviour
 		// An empty attribute falls back to the object's name as the lookup key.
 		if (txtAttribute.Equals(string.Empty))
 		{
-			txtAttribute = base.gameObject.name;
+			txtAttribute = gameObject.name;
 		}
-		if ((bool)base.gameObject.GetComponent<Text>())
+		if (gameObject.GetComponent<Text>())
 		{
 			txtRef = GetComponent<Text>();
 		}
-		else if ((bool)base.gameObject.GetComponent<TextMesh>())
+		else if (gameObject.GetComponent<TextMesh>())
 		{
 			TextReff = GetComponent<TextMesh>();
 		}
@@ -50,11 +50,11 @@ public class setLanguageText : MonoBehaviour
 	/// </summary>
 	private void OnEnable()
 	{
-		if (txtRef == null && (bool)base.gameObject.GetComponent<Text>())
+		if (txtRef == null && gameObject.GetComponent<Text>())
 		{
 			txtRef = GetComponent<Text>();
 		}
-		else if (TextReff == null && (bool)base.gameObject.GetComponent<TextMesh>())
+		else if (TextReff == null && gameObject.GetComponent<TextMesh>())
 		{
 			TextReff = GetComponent<TextMesh>();
 		}
