@@ -277,7 +277,6 @@ public class BS_Menu : MonoBehaviour
         }
         LevelSelection_BikeMaster.Instance.Open();
         Debug.Log("Unlocked levels " + PlayerPrefs.GetInt(StoreManager.LevelsData[0]));
-        int num = (PlayerPrefs.GetInt(StoreManager.LevelsData[0]) + 1) * 10 + 5;
         CheckLevels();
         isNextLevelClicked = false;
     }
@@ -319,10 +318,10 @@ public class BS_Menu : MonoBehaviour
 
     private void CheckLevels()
     {
-        LoadLevel[] componentsInChildren = All_Levels.GetComponentsInChildren<LoadLevel>();
-        for (int i = 0; i < componentsInChildren.Length; i++)
+        LoadLevel[] levelButtons = All_Levels.GetComponentsInChildren<LoadLevel>();
+        for (int i = 0; i < levelButtons.Length; i++)
         {
-            componentsInChildren[i].GetComponent<LoadLevel>().CheckLocks();
+            levelButtons[i].CheckLocks();
         }
     }
 

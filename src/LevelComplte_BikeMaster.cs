@@ -117,7 +117,6 @@ public class LevelComplte_BikeMaster : MonoBehaviour
 			Lv_stars[i].SetActive(false);
 		}
 		string lvdata = string.Empty;
-		char[] ldata = PlayerPrefs.GetString (StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld-1]).ToCharArray();
 		Debug.Log ("StarCount:======" + StarCount);
 		// Three stars always overwrite the digit, since no rating is higher.
 		if(StarCount >= 3)

@@ -31,8 +31,7 @@ public class LoadLevel : MonoBehaviour
 		// underscore. A name with no underscore throws here.
 		if (gameObject.name.StartsWith("Level") && !isLocked)
 		{
-			string[] array = gameObject.name.Split('_');
-			clevel = int.Parse(array[1]);
+			clevel = int.Parse(gameObject.name.Split('_')[1]);
 		}
 		starSetupFun();
 	}
@@ -46,8 +45,7 @@ public class LoadLevel : MonoBehaviour
 		}
 		// Lock state comes from the sibling order under the parent, not from clevel. So the
 		// children must be sorted in level order.
-		int num = transform.GetSiblingIndex() + 1;
-		if (num <= PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]))
+		if (transform.GetSiblingIndex() + 1 <= PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]))
 		{
 			isLocked = false;
 		}
@@ -129,7 +127,7 @@ public class LoadLevel : MonoBehaviour
 		int childCount = transform.childCount;
 		for (int i = 0; i < childCount; i++)
 		{
-			char[] array = PlayerPrefs.GetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld - 1]).ToCharArray();
+			char[] stars = PlayerPrefs.GetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld - 1]).ToCharArray();
 			if (clevel > BS_Menu.totallevels)
 			{
 				if (transform.GetChild(i).name == "Star1")
@@ -151,11 +149,10 @@ public class LoadLevel : MonoBehaviour
 			}
 			else
 			{
-				int num = clevel - 1;
 				string star = transform.GetChild(i).name;
 				if (star.StartsWith("Star"))
 				{
-					transform.GetChild(i).gameObject.SetActive(star[star.Length - 1] <= array[num]);
+					transform.GetChild(i).gameObject.SetActive(star[star.Length - 1] <= stars[clevel - 1]);
 				}
 			}
 		}

@@ -14,7 +14,7 @@ public class NewStartCam : MonoBehaviour
     }
     void Newdelay()
     {
-        GameController.Instance._startCam = GameObject.Find("CamStartRef").gameObject;
+        GameController.Instance._startCam = GameObject.Find("CamStartRef");
 
 
         transform.position = GameController.Instance._startCam.transform.position;
