@@ -51,9 +51,9 @@ public class BS_Menu : MonoBehaviour
 
 	private bool onpress;
 
-	private float ydiff;
+	private float xDiff;
 
-	private float inity;
+	private float initX;
 
 	public float MinVal;
 
@@ -87,7 +87,7 @@ public class BS_Menu : MonoBehaviour
 
 	private int StarCount;
 
-	private int temp;
+	private int worldStars;
 
 	private float ParticleSize = 15f;
 
@@ -352,7 +352,7 @@ public class BS_Menu : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
             onpress = true;
-            inity = Input.mousePosition.x;
+            initX = Input.mousePosition.x;
         }
         if (Input.GetMouseButtonUp(0))
         {
@@ -362,9 +362,9 @@ public class BS_Menu : MonoBehaviour
         // the magnitude passes 0.05, directClick is cleared, so a drag does not count as a tap.
         if (onpress)
         {
-            ydiff = Input.mousePosition.x - inity;
-            inity = Input.mousePosition.x;
-            offset = ydiff * 0.035f;
+            xDiff = Input.mousePosition.x - initX;
+            initX = Input.mousePosition.x;
+            offset = xDiff * 0.035f;
         }
         else
         {
@@ -391,22 +391,22 @@ public class BS_Menu : MonoBehaviour
 	{
 		for (int i = 0; i < StoreManager.LevelStarsData.Length; i++)
 		{
-			string text = string.Empty;
-			char[] array = PlayerPrefs.GetString(StoreManager.LevelStarsData[i], string.Empty).ToCharArray();
-			if (BS_Menu.totallevels > array.Length)
+			string padded = string.Empty;
+			char[] stars = PlayerPrefs.GetString(StoreManager.LevelStarsData[i], string.Empty).ToCharArray();
+			if (totallevels > stars.Length)
 			{
-				for (int j = 0; j < BS_Menu.totallevels; j++)
+				for (int j = 0; j < totallevels; j++)
 				{
-					if (j < array.Length)
+					if (j < stars.Length)
 					{
-						text += array[j];
+						padded += stars[j];
 					}
 					else
 					{
-						text += '0';
+						padded += '0';
 					}
 				}
-				PlayerPrefs.SetString(StoreManager.LevelStarsData[i], text);
+				PlayerPrefs.SetString(StoreManager.LevelStarsData[i], padded);
 			}
 		}
 	}
@@ -443,22 +443,22 @@ public class BS_Menu : MonoBehaviour
 	{
 		for (int i = 0; i < WdNo; i++)
 		{
-			char[] array = PlayerPrefs.GetString(StoreManager.LevelStarsData[i]).ToCharArray();
-			temp = 0;
+			char[] stars = PlayerPrefs.GetString(StoreManager.LevelStarsData[i]).ToCharArray();
+			worldStars = 0;
 			// Obj.TotalaStarCount is reset but this instance's array is added to. The two are the
 			// same only while Obj is this instance.
 			Obj.TotalaStarCount[i] = 0;
 			for (int j = 0; j < LvNo; j++)
 			{
-				if (array[j] == '1')
+				if (stars[j] == '1')
 				{
 					StarCount = 1;
 				}
-				else if (array[j] == '2')
+				else if (stars[j] == '2')
 				{
 					StarCount = 2;
 				}
-				else if (array[j] == '3')
+				else if (stars[j] == '3')
 				{
 					StarCount = 3;
 				}
@@ -466,9 +466,9 @@ public class BS_Menu : MonoBehaviour
 				{
 					StarCount = 0;
 				}
-				temp += StarCount;
+				worldStars += StarCount;
 			}
-			TotalaStarCount[i] += temp;
+			TotalaStarCount[i] += worldStars;
 		}
 	}
 }

@@ -22,13 +22,13 @@ public class Example3DObjectCharacter : MonoBehaviour
 
 	private float rememberYPos;
 
-	private float xx;
+	private float xPos;
 
-	private float zz;
+	private float size;
 
-	private float zz1;
+	private float zOffset;
 
-	private float yy;
+	private float yOffset;
 
 	private float aa = 0.5f;
 
@@ -67,14 +67,14 @@ public class Example3DObjectCharacter : MonoBehaviour
 		{
 			// Items are evenly spaced and shifted left by the smoothed swipe value. The item at
 			// index smoothValue sits at minXPos.
-			xx = minXPos + i * (xDist * swipeSmoothFactor) - swipeCtrl.smoothValue * swipeSmoothFactor * xDist;
+			xPos = minXPos + i * (xDist * swipeSmoothFactor) - swipeCtrl.smoothValue * swipeSmoothFactor * xDist;
 			// Scale falls off linearly with distance from the centred item and reaches 0 at four
-			// items away. For example, at distance 1 with increaseSize 1.5, zz is 4.5.
-			zz = increaseSize * (4f - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue), 0f, 4f));
-			yy = -0.3f * (1f - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue), 0f, 2f));
-			zz1 = 0.005f * (110f - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue), 0f, 4f));
-			obj[i].transform.position = new Vector3(xx, yy + 5f, zz1 - 100f);
-			obj[i].transform.localScale = new Vector3(zz / 10f, zz / 10f, zz);
+			// items away. For example, at distance 1 with increaseSize 1.5, size is 4.5.
+			size = increaseSize * (4f - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue), 0f, 4f));
+			yOffset = -0.3f * (1f - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue), 0f, 2f));
+			zOffset = 0.005f * (110f - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue), 0f, 4f));
+			obj[i].transform.position = new Vector3(xPos, yOffset + 5f, zOffset - 100f);
+			obj[i].transform.localScale = new Vector3(size / 10f, size / 10f, size);
 		}
 	}
 }

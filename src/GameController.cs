@@ -38,9 +38,9 @@ public class GameController : MonoBehaviour
     public static string WonedReward = "0";
 
     /// <summary>
-    /// Only zpos[0] is read, as the x offset for the effect.
+    /// Only xOffsets[0] is read, for the effect.
     /// </summary>
-    private float[] zpos = { 3, 1.5f, 0, 3, 1.5f, 0 };
+    private float[] xOffsets = { 3, 1.5f, 0, 3, 1.5f, 0 };
     public static bool isLevelCompleted = false;
     static Vector3 lcEffectsPos = Vector3.zero;
     int flips;
@@ -207,7 +207,7 @@ public class GameController : MonoBehaviour
     IEnumerator showLevelCompAnim()
     {
         GameObject eff = Instantiate(GameEffectsControler.instance.particleSystems[0]) as GameObject;
-        eff.transform.position = lcEffectsPos - new Vector3(zpos[0], -3f, 0);
+        eff.transform.position = lcEffectsPos - new Vector3(xOffsets[0], -3f, 0);
 
         for (int i = 0; i < 3; i++)
         {
@@ -269,17 +269,17 @@ public class GameController : MonoBehaviour
         iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", tempBonus, "time", 2f, "onupdatetarget", gameObject, "onupdate", "yourScoreTween2", "easetype", iTween.EaseType.linear, "delay", 1.2f));
         iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", totalCoinsGame, "time", 2f, "onupdatetarget", gameObject, "onupdate", "yourScoreTween1", "easetype", iTween.EaseType.linear, "delay", 2f));
     }
-    void yourScoreTween1(int aa2)
+    void yourScoreTween1(int score)
     {
-       summaryTxts[0].text = "Total Score : " + aa2;
+       summaryTxts[0].text = "Total Score : " + score;
     }
-    void yourScoreTween2(int aa2)
+    void yourScoreTween2(int score)
     {      
-       summaryTxts[1].text = "Bonus Score : " + aa2;
+       summaryTxts[1].text = "Bonus Score : " + score;
     }
-    void yourScoreTween3(int aa2)
+    void yourScoreTween3(int score)
     {     
-        summaryTxts[2].text = "Level Score : " + aa2;
+        summaryTxts[2].text = "Level Score : " + score;
     }
 
     void StopCamera()

@@ -70,11 +70,11 @@ public class ImageLoader : MonoBehaviour
     {
         AsyncOperationObj = Application.LoadLevelAsync(menuLevelName);
     }
-    IEnumerator LoadImage(string imgg)
+    IEnumerator LoadImage(string url)
     {
         // This is set before the download so that Update can show its progress.
         isShowingMenuAd = true;
-        www2 = new WWW(imgg);
+        www2 = new WWW(url);
         yield return www2;
 
         if (www2.error == null)
@@ -91,7 +91,7 @@ public class ImageLoader : MonoBehaviour
         else
         {
             loadmenusomedelay();
-            print("renlatia pic png NOT loaded IO=" + imgg);
+            print("renlatia pic png NOT loaded IO=" + url);
         }
     }
 

@@ -48,7 +48,7 @@ public class LevelEditorController : MonoBehaviour {
 	
 	int flips;
 	int LvlScore;
-	float[] zpos = {3, 1.5f, 0, 3, 1.5f, 0};
+	float[] xOffsets = {3, 1.5f, 0, 3, 1.5f, 0};
 	public static bool isLevelCompleted = false;
 	
 	static Vector3 lcEffectsPos = Vector3.zero;
@@ -164,14 +164,14 @@ public class LevelEditorController : MonoBehaviour {
 	IEnumerator showLevelCompAnim() 
 	{
 		GameObject eff = (GameObject)Instantiate(GameEffectsControler.instance.particleSystems[0]);
-		// Offsets use zpos to spread effects left of the finish; the first sits 3 units up.
-		eff.transform.position = lcEffectsPos - new Vector3(zpos[0], -3, 0);
+		// Offsets use xOffsets to spread effects left of the finish; the first sits 3 units up.
+		eff.transform.position = lcEffectsPos - new Vector3(xOffsets[0], -3, 0);
 		
-		// Three end effects half a second apart; zpos must have at least three entries.
+		// Three end effects half a second apart; xOffsets must have at least three entries.
 		for (int i=0;i<3;i++)
 		{
 			eff = (GameObject)Instantiate(GameEffectsControler.instance.EndParticleEffects[i]);
-			eff.transform.position = lcEffectsPos - new Vector3(zpos[i], 0, 0);
+			eff.transform.position = lcEffectsPos - new Vector3(xOffsets[i], 0, 0);
 			yield return new WaitForSeconds(0.5f);
 		}
 	}

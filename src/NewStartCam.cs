@@ -10,9 +10,9 @@ public class NewStartCam : MonoBehaviour
     void Start()
     {
         // The start camera's fly-in begins after 0.2 s.
-        Invoke("Newdelay", 0.2f);
+        Invoke("StartFlyIn", 0.2f);
     }
-    void Newdelay()
+    void StartFlyIn()
     {
         GameController.Instance._startCam = GameObject.Find("CamStartRef");
 
@@ -23,14 +23,14 @@ public class NewStartCam : MonoBehaviour
         iTween.MoveTo(gameObject, iTween.Hash("position", GameController.Instance._startCam.transform.GetChild(0).position, "time", 30, "delay", .1f));
 
         // Controls return after 4 s while the 30 s camera move is still running.
-        Invoke("myFun", 4.0f);
+        Invoke("ShowControls", 4.0f);
 
-        // Hidden after scheduling myFun, so both calls take effect.
+        // Hidden after scheduling ShowControls, so both calls take effect.
         RBike.obj.UiControls.SetActive(false);
 
     }
 
-    void myFun()
+    void ShowControls()
     {
         RBike.obj.UiControls.SetActive(true);
     }

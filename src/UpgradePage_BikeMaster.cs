@@ -78,15 +78,15 @@ public class UpgradePage_BikeMaster : MonoBehaviour {
 	/// it.
 	/// </summary>
 	void checkNow(){
-		bool A = true;
+		bool allUnlocked = true;
 		Debug.Log ("lengtht--------------- "+UpgradeController_BM.itemsLocksStatus.Length);
 		for (int i=0; i<UpgradeController_BM.itemsLocksStatus.Length; i++) {
 			if(UpgradeController_BM.itemsLocksStatus[i]==1){			
-				A=false;
+				allUnlocked=false;
 			}
 		}
 
-		if(A==true){
+		if(allUnlocked==true){
 			UnlockAllBikesObj.SetActive(false);
 		}else {
 			UnlockAllBikesObj.SetActive(true);
