@@ -121,7 +121,7 @@ public class BS_Menu : MonoBehaviour
 		new Vector3(0.17f, 180.99f, 172.74f)
 	};
 
-	private int LvNo = 20;
+	private int LvNo = totallevels;
 
 	private int WdNo = 5;
 

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class CreateLevelButtons_BM : MonoBehaviour
 {
-	public static int totalLevelsInGame = 20, totalLevelsInGameW1 = 20, totalLevelsInGameW2 = 20;
+	public static int totalLevelsInGame = BS_Menu.totallevels, totalLevelsInGameW1 = BS_Menu.totallevels, totalLevelsInGameW2 = BS_Menu.totallevels;
 	public Sprite[] _sprits;
 	public LevelSObject[] lvlButtons;
 

@@ -59,7 +59,7 @@ public class LoadLevel : MonoBehaviour
 		lock_obj = transform.Find("Lock").gameObject;
 		if (!isLocked)
 		{
-			if (BS_Menu.isNextLevelClicked && clevel != 1 && clevel == PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]) && PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]) < 20)
+			if (BS_Menu.isNextLevelClicked && clevel != 1 && clevel == PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]) && PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]) < BS_Menu.totallevels)
 			{
 				LevelIcon.SetActive(true);
 				lock_obj.SetActive(false);

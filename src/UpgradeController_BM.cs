@@ -378,45 +378,45 @@ public class UpgradeController_BM : MonoBehaviour
 
 	void AddPricesInfo()
     {
-		int a = 0;
-		priceDetailsList[a].price=new int[10];
+		int category = 0;
+		priceDetailsList[category].price=new int[10];
 		for (int i = 0; i < price1.Length; i++)
 		{
 			
-			priceDetailsList[a].price[i] = price1[i];
+			priceDetailsList[category].price[i] = price1[i];
 		
 		}
-		a++;
+		category++;
 
-		 priceDetailsList[a].price = new int[10];
+		 priceDetailsList[category].price = new int[10];
 		for (int i = 0; i < price2.Length; i++)
 		{
 			
-			priceDetailsList[a].price[i] = price2[i];
+			priceDetailsList[category].price[i] = price2[i];
 			
 		}
-		a++;
-		priceDetailsList[a].price = new int[10];
+		category++;
+		priceDetailsList[category].price = new int[10];
 		for (int i = 0; i < price3.Length; i++)
 		{
 			
-			priceDetailsList[a].price[i] = price3[i];
+			priceDetailsList[category].price[i] = price3[i];
 		
 		}
-		a++;
-		priceDetailsList[3].price = new int[10];
+		category++;
+		priceDetailsList[category].price = new int[10];
 		for (int i = 0; i < price4.Length; i++)
 		{
 			
-			priceDetailsList[3].price[i] = price4[i];
+			priceDetailsList[category].price[i] = price4[i];
 		
 		}
-		a++;
-		priceDetailsList[4].price = new int[10];
+		category++;
+		priceDetailsList[category].price = new int[10];
 		for (int i = 0; i < price5.Length; i++)
 		{
 			
-			priceDetailsList[4].price[i] = price5[i];
+			priceDetailsList[category].price[i] = price5[i];
 
 		}
 
