@@ -62,25 +62,25 @@ public class SelectLevelNew : MonoBehaviour {
 
 					// The strip's local x targets per group are 1.39, 0.39, -0.613, -1.612 and
 					// -2.58, about one unit apart. Next and prev must use the same values.
-					iTween.MoveTo (allLevelsIn.gameObject, iTween.Hash ("x", 0.39, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo (allLevelsIn.gameObject, iTween.Hash ("x", 0.39, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 
 				} else if (movingLevels == 3) {
 
 					iTween.ScaleTo (dots3.gameObject, iTween.Hash ("x", 0.01, "y", 0.014, "time", 0.3, "delay", 0, "easetype", "easeOutExpo"));
 
-					iTween.MoveTo (allLevelsIn.gameObject, iTween.Hash ("x", -0.613, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo (allLevelsIn.gameObject, iTween.Hash ("x", -0.613, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 
 				} else if (movingLevels == 4) {
 					
 					iTween.ScaleTo (dots4.gameObject, iTween.Hash ("x", 0.01, "y", 0.014, "time", 0.3, "delay", 0, "easetype", "easeOutExpo"));
 
-					iTween.MoveTo (allLevelsIn.gameObject, iTween.Hash ("x", -1.612, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo (allLevelsIn.gameObject, iTween.Hash ("x", -1.612, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 
 				} else if (movingLevels == 5) {
 					
 					iTween.ScaleTo (dots5.gameObject, iTween.Hash ("x", 0.01, "y", 0.014, "time", 0.3, "delay", 0, "easetype", "easeOutExpo"));
 
-					iTween.MoveTo (allLevelsIn.gameObject, iTween.Hash ("x", -2.58, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo (allLevelsIn.gameObject, iTween.Hash ("x", -2.58, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 
 				print ("this is nextSelLevel btn 1 : " + movingLevels);
@@ -108,25 +108,25 @@ public class SelectLevelNew : MonoBehaviour {
 					iTween.ScaleTo (dots1.gameObject, iTween.Hash ("x", 0.01, "y", 0.014, "time", 0.3, "delay", 0, "easetype", "easeOutExpo"));
 
 					// The group 1 target is only applied when paging back.
-					iTween.MoveTo (allLevelsIn.gameObject, iTween.Hash ("x", 1.39, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo (allLevelsIn.gameObject, iTween.Hash ("x", 1.39, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 
 				} else if (movingLevels == 2) {
 
 					iTween.ScaleTo (dots2.gameObject, iTween.Hash ("x", 0.01, "y", 0.014, "time", 0.3, "delay", 0, "easetype", "easeOutExpo"));
 
-					iTween.MoveTo (allLevelsIn.gameObject, iTween.Hash ("x", 0.39, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo (allLevelsIn.gameObject, iTween.Hash ("x", 0.39, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 
 				} else if (movingLevels == 3) {
 
 					iTween.ScaleTo (dots3.gameObject, iTween.Hash ("x", 0.01, "y", 0.014, "time", 0.3, "delay", 0, "easetype", "easeOutExpo"));
 
-					iTween.MoveTo (allLevelsIn.gameObject, iTween.Hash ("x", -0.613, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo (allLevelsIn.gameObject, iTween.Hash ("x", -0.613, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 
 				} else if (movingLevels == 4) {
 
 					iTween.ScaleTo (dots4.gameObject, iTween.Hash ("x", 0.01, "y", 0.014, "time", 0.3, "delay", 0, "easetype", "easeOutExpo"));
 
-					iTween.MoveTo (allLevelsIn.gameObject, iTween.Hash ("x", -1.612, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo (allLevelsIn.gameObject, iTween.Hash ("x", -1.612, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 
 				}
 
